@@ -1,0 +1,298 @@
+// AnimalsHelperLibrary.RagdollHelper
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Evvavo;
+using UnityEngine;
+
+namespace AnimalsHelperLibrary
+{
+    [RequireComponent(typeof(Animator))]
+    public class RagdollHelper : MonoBehaviour
+    {
+        public delegate void EventHandler();
+
+        /// <summary>
+        /// Stores a joint together with the anchor values it had at Awake.
+        /// </summary>
+        private struct JointHelper
+        {
+            public Vector3 Anchor;
+
+            public Vector3 ConnectedAnchor;
+
+            public Joint JointSelf;
+
+            public JointHelper(Joint joint, Vector3 anchor, Vector3 connectedAnchor)
+            {
+                JointSelf = joint;
+                Anchor = anchor;
+                ConnectedAnchor = connectedAnchor;
+            }
+        }
+
+        public Collider[] rootColliders;
+
+        private Rigidbody _mainRigidbody;
+
+        private bool _mainKinematicCache;
+
+        private Rigidbody[] _rigidbodies;
+
+        private Animator _animator;
+
+        private Collider[] _characterColliders;
+
+        private Joint[] _characterJoints;
+
+        [SerializeField]
+        private Vector3 _diePosition;
+
+        private Quaternion _dieRotation;
+
+        private readonly List<Quaternion> _colliderRotations = new List<Quaternion>();
+
+        private readonly List<Vector3> _colliderPositions = new List<Vector3>();
+
+        private readonly List<JointHelper> _jointHelpers = new List<JointHelper>();
+
+        private Vector3 _initialScale;
+
+        private Vector3 _currentScale;
+
+        private IEnumerator _dieRoutine;
+
+        private IEnumerator _resurrectRoutine;
+
+        private bool _isDying;
+
+        private bool _isResurrecting;
+
+        public event EventHandler DieCalled;
+
+        public event EventHandler ResurrectCalled;
+
+        private void Awake()
+        {
+            // Requires a parent transform. The parent's scale is what later triggers the joint
+            // anchors to be restored.
+            _initialScale = base.transform.parent.localScale;
+            _animator = GetComponent<Animator>();
+            _rigidbodies = GetComponentsInChildren<Rigidbody>();
+            _mainRigidbody = GetComponentInParent<Rigidbody>();
+            _characterJoints = GetComponentsInChildren<Joint>();
+            _characterColliders = GetComponentsInChildren<Collider>();
+            Collider[] characterColliders = _characterColliders;
+            foreach (Collider collider in characterColliders)
+            {
+                // While animated, only the root colliders stay active. Limb colliders are enabled
+                // only during sleep.
+                if (!rootColliders.Contains(collider))
+                {
+                    collider.enabled = false;
+                }
+            }
+
+            Joint[] characterJoints = _characterJoints;
+            foreach (Joint joint in characterJoints)
+            {
+                _jointHelpers.Add(new JointHelper(joint, joint.anchor, joint.connectedAnchor));
+            }
+        }
+
+        private void Start()
+        {
+            Collider[] characterColliders = _characterColliders;
+            foreach (Collider collider in characterColliders)
+            {
+                _colliderRotations.Add(collider.transform.localRotation);
+                _colliderPositions.Add(collider.transform.localPosition);
+                if (!rootColliders.Contains(collider))
+                {
+                    collider.enabled = false;
+                }
+            }
+
+            // Restores anchors if the parent was rescaled between Awake and Start.
+            if (!(base.transform.parent.localScale == _initialScale))
+            {
+                HandleJoints();
+            }
+        }
+
+        private void Update()
+        {
+            // _currentScale starts at zero, so the first Update always restores the anchors once.
+            // After that, it only does so when the parent scale changes.
+            if (!(base.transform.parent.localScale == _currentScale))
+            {
+                HandleJoints();
+            }
+        }
+
+        [ActionGroup("Death")]
+        [Action("Fall asleep", null, null, null, null, null, null, "睡著", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, "잠들기", null, null, null, null, null, null, "Уснуть", null, null, null, null, null, null, null, null, null, null, null)]
+        public void Die()
+        {
+            this.DieCalled?.Invoke();
+            _animator.enabled = false;
+            // Records the root body's pose before physics moves it. The wake-up blend returns the
+            // root to this pose.
+            _diePosition = _rigidbodies[0].transform.localPosition;
+            _dieRotation = _rigidbodies[0].transform.localRotation;
+            _mainKinematicCache = _mainRigidbody.isKinematic;
+            // The parent body is held kinematic while the limbs simulate. Its previous setting is
+            // cached and only restored once the wake-up blend finishes.
+            _mainRigidbody.isKinematic = true;
+            Rigidbody[] rigidbodies = _rigidbodies;
+            for (int i = 0; i < rigidbodies.Length; i++)
+            {
+                rigidbodies[i].isKinematic = false;
+            }
+
+            Collider[] array = rootColliders;
+            foreach (Collider collider in array)
+            {
+                collider.enabled = false;
+            }
+
+            array = _characterColliders;
+            foreach (Collider collider2 in array)
+            {
+                if (!rootColliders.Contains(collider2))
+                {
+                    collider2.enabled = true;
+                }
+            }
+
+            // Stops a wake-up blend still in progress, so it does not keep moving the limbs
+            // against the physics.
+            if (_isResurrecting)
+            {
+                StopCoroutine(_resurrectRoutine);
+                _isResurrecting = false;
+            }
+
+            _dieRoutine = DieRoutine();
+            StartCoroutine(_dieRoutine);
+        }
+
+        private IEnumerator<WaitForSeconds> DieRoutine()
+        {
+            _isDying = true;
+            float timer = 0f;
+            while (timer < 10f)
+            {
+                Rigidbody[] rigidbodies = _rigidbodies;
+                for (int i = 0; i < rigidbodies.Length; i++)
+                {
+                    Rigidbody rigidbody = rigidbodies[i];
+                    // Drag and angular drag grow by 0.01 per second of elapsed time. Over the
+                    // 10-second loop that adds about 0.1 to each body.
+                    rigidbody.drag += 0.01f * Time.deltaTime;
+                    rigidbody.angularDrag += 0.01f * Time.deltaTime;
+                }
+                timer += Time.deltaTime;
+                yield return null;
+            }
+            _isDying = false;
+        }
+
+        [ActionGroup("Death")]
+        [Action("Wake up", null, null, null, null, null, null, "醒來", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, "일어나기", null, null, null, null, null, null, "Проснуться", null, null, null, null, null, null, null, null, null, null, null)]
+        public void Resurrect()
+        {
+            this.ResurrectCalled?.Invoke();
+            Rigidbody[] rigidbodies = _rigidbodies;
+            foreach (Rigidbody obj in rigidbodies)
+            {
+                // Velocities are cleared before the bodies turn kinematic, so no leftover motion
+                // remains when they are simulated again.
+                obj.angularVelocity = Vector3.zero;
+                obj.velocity = Vector3.zero;
+                obj.isKinematic = true;
+            }
+
+            Collider[] array = _characterColliders;
+            foreach (Collider collider in array)
+            {
+                if (!rootColliders.Contains(collider))
+                {
+                    collider.enabled = false;
+                }
+            }
+
+            array = rootColliders;
+            foreach (Collider collider2 in array)
+            {
+                collider2.enabled = true;
+            }
+
+            // Stops the drag ramp if it is still running, so it does not alter bodies that are now
+            // kinematic.
+            if (_isDying)
+            {
+                StopCoroutine(_dieRoutine);
+                _isDying = false;
+            }
+
+            _resurrectRoutine = ResurrectRoutine();
+            StartCoroutine(_resurrectRoutine);
+        }
+
+        private IEnumerator ResurrectRoutine()
+        {
+            _isResurrecting = true;
+            float lerpTime = 0f;
+            // Snapshot of the sleeping pose. It is the fixed start point of every interpolation
+            // step.
+            Vector3 rootDeadPos = _rigidbodies[0].transform.localPosition;
+            Quaternion rootDeadRot = _rigidbodies[0].transform.localRotation;
+            Quaternion[] deadColliderRotations = new Quaternion[_colliderRotations.Count];
+            Vector3[] deadColliderPositions = new Vector3[_colliderPositions.Count];
+            for (int i = 0; i < _colliderRotations.Count; i++)
+            {
+                // _colliderRotations and _colliderPositions were filled from _characterColliders
+                // in the same order in Start, so index i refers to the same collider in all three.
+                deadColliderRotations[i] = _characterColliders[i].transform.localRotation;
+                deadColliderPositions[i] = _characterColliders[i].transform.localPosition;
+            }
+            while (lerpTime < 1f)
+            {
+                // Dividing by 1 makes the blend last one second. For example, 0.5 seconds in, each
+                // part sits halfway between its sleeping and original pose.
+                float num = lerpTime / 1f;
+                _rigidbodies[0].transform.localPosition = Vector3.Lerp(rootDeadPos, _diePosition, num);
+                _rigidbodies[0].transform.localRotation = Quaternion.Lerp(rootDeadRot, _dieRotation, num);
+                for (int j = 0; j < deadColliderRotations.Length; j++)
+                {
+                    _characterColliders[j].transform.localRotation = Quaternion.Lerp(deadColliderRotations[j], _colliderRotations[j], num);
+                    _characterColliders[j].transform.localPosition = Vector3.Lerp(deadColliderPositions[j], _colliderPositions[j], num);
+                }
+                lerpTime += Time.deltaTime;
+                yield return null;
+            }
+            // The loop exits once lerpTime reaches 1. The parts are then at or very near their
+            // original pose when the animator takes control again.
+            _animator.enabled = true;
+            _isResurrecting = false;
+            _mainRigidbody.isKinematic = _mainKinematicCache;
+        }
+
+        private void HandleJoints()
+        {
+            foreach (JointHelper jointHelper in _jointHelpers)
+            {
+                // Writes back the anchor values captured in Awake. This holds each joint's anchors
+                // at their original values whatever the current scale.
+                jointHelper.JointSelf.anchor = jointHelper.Anchor;
+                jointHelper.JointSelf.connectedAnchor = jointHelper.ConnectedAnchor;
+            }
+
+            // Remembering the scale that was handled stops Update from reapplying the anchors
+            // every frame.
+            _currentScale = base.transform.parent.localScale;
+        }
+    }
+}
