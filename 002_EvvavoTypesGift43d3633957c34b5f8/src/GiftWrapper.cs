@@ -25,6 +25,9 @@ namespace Evvavo.Types.Gift_43d3633957c34b5f83d4b8a50533aeab
 {
     public partial class GiftWrapper : Evvavo.Wrapper
     {
+        public readonly Evvavo.Public.EvvavoObjectDescriptor EvvavoObjectDescriptor;
+        public readonly Gift Gift_0;
+
         public GiftWrapper(UnityEngine.GameObject gameObject) : base(gameObject)
         {
             // Descriptor must sit on the same GameObject; later lookups start from it.

@@ -20,6 +20,9 @@ namespace Evvavo.Types.FloorHanger_fb4a38395d444042b36ab455d0ef3a80
 	[DoNotGenerateWrapper]
 	public partial class FloorHangerWrapper : global::Evvavo.Wrapper
 	{
+		public readonly global::Evvavo.Public.EvvavoObjectDescriptor EvvavoObjectDescriptor;
+		public readonly global::Evvavo.Types.FloorHanger_fb4a38395d444042b36ab455d0ef3a80.FloorHanger FloorHanger_0;
+		
 		public FloorHangerWrapper(global::UnityEngine.GameObject gameObject) : 
 				base(gameObject)
 		{
