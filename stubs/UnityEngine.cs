@@ -135,7 +135,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public Coroutine StartCoroutine(IEnumerator routine) => Host.Start(this, routine);
+        public Coroutine StartCoroutine(IEnumerator routine) => Host.Start(routine);
         public void StopCoroutine(IEnumerator routine) => Host.Coroutines.RemoveAll(c => c.Routine == routine);
     }
 
@@ -216,7 +216,7 @@ namespace UnityEngine
                 if (Coroutines.Contains(c)) Run(c);
         }
 
-        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
+        internal static Coroutine Start(IEnumerator routine)
         {
             var coroutine = new Coroutine(routine, Frame);
             Coroutines.Add(coroutine);
@@ -266,7 +266,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message) => Console.WriteLine(message);
         public static void LogError(object message) => Console.Error.WriteLine(message);
         public static void LogError(object message, Object context) => Console.Error.WriteLine($"{context?.name}: {message}");
     }
