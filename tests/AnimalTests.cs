@@ -38,6 +38,7 @@ public class AnimalTests
         Assert.All(colliders.Skip(1), c => Assert.True(c.enabled));
 
         hips.transform.localPosition = new Vector3(0f, -1f, 0f);
+        ragdoll.Die();
         ragdoll.Resurrect();
         Play.Seconds(0.5f);
         Assert.False(animator.enabled);
@@ -195,10 +196,15 @@ public class AnimalTests
     [Fact]
     public void ServerSettingsAreSyncedToClients()
     {
-        var (server, client) = SpawnedPair();
+        var server = Prefabs.Animal();
+        var client = Prefabs.Animal();
+        server.GetComponentInChildren<Talkable>().HideDelay = 5f;
+        Play.Spawn(server, client);
+        Play.Frames(1);
         var serverTalkable = server.GetComponentInChildren<Talkable>();
         var serverNetwork = server.GetComponentInChildren<NetworkTalkable>();
         var clientTalkable = client.GetComponentInChildren<Talkable>();
+        Assert.Equal(5f, clientTalkable.HideDelay);
         Assert.Equal(serverTalkable.SpeechSpeed, serverNetwork.SpeechSpeed.Value);
         Assert.True(serverNetwork.ShowTextBubble.Value);
 

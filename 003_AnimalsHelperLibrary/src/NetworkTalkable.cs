@@ -49,8 +49,16 @@ public class NetworkTalkable : NetworkBehaviour
             return;
         }
 
-        // OnValueChanged fires only on later changes; values already present at spawn are not
-        // pushed into the Talkable by these handlers.
+        // OnValueChanged fires only on later changes, so the values already present at spawn are
+        // applied here first.
+        _targetBehaviour.Scale = Scale.Value;
+        _targetBehaviour.FadeTime = FadeTime.Value;
+        _targetBehaviour.HideBubbleAtTheEndOfReplica = HideBubbleAtTheEndOfReplica.Value;
+        _targetBehaviour.HideDelay = HideDelay.Value;
+        _targetBehaviour.IsAnimateText = IsAnimateText.Value;
+        _targetBehaviour.SpeechSpeed = SpeechSpeed.Value;
+        _targetBehaviour.ShowTextBubble = ShowTextBubble.Value;
+        _targetBehaviour.BubbleLookAtPlayer = BubbleLookAtPlayer.Value;
         Scale.OnValueChanged += OnScaleChanged;
         FadeTime.OnValueChanged += OnFadeTimeChanged;
         HideBubbleAtTheEndOfReplica.OnValueChanged += OnHideBubbleChanged;

@@ -40,6 +40,10 @@ namespace AnimalsHelperLibrary
 
         private Rigidbody[] _rigidbodies;
 
+        private float[] _initialDrags;
+
+        private float[] _initialAngularDrags;
+
         private Animator _animator;
 
         private Collider[] _characterColliders;
@@ -80,6 +84,8 @@ namespace AnimalsHelperLibrary
             _initialScale = base.transform.parent.localScale;
             _animator = GetComponent<Animator>();
             _rigidbodies = GetComponentsInChildren<Rigidbody>();
+            _initialDrags = _rigidbodies.Select(body => body.drag).ToArray();
+            _initialAngularDrags = _rigidbodies.Select(body => body.angularDrag).ToArray();
             _mainRigidbody = GetComponentInParent<Rigidbody>();
             _characterJoints = GetComponentsInChildren<Joint>();
             _characterColliders = GetComponentsInChildren<Collider>();
@@ -136,12 +142,17 @@ namespace AnimalsHelperLibrary
         public void Die()
         {
             this.DieCalled?.Invoke();
+            bool wasAwake = _animator.enabled;
             _animator.enabled = false;
             // Records the root body's pose before physics moves it. The wake-up blend returns the
-            // root to this pose.
-            _diePosition = _rigidbodies[0].transform.localPosition;
-            _dieRotation = _rigidbodies[0].transform.localRotation;
-            _mainKinematicCache = _mainRigidbody.isKinematic;
+            // root to this pose. The animator is off from a fall until the wake-up blend ends, so
+            // a fall during that time keeps the pose and setting recorded before the first one.
+            if (wasAwake)
+            {
+                _diePosition = _rigidbodies[0].transform.localPosition;
+                _dieRotation = _rigidbodies[0].transform.localRotation;
+                _mainKinematicCache = _mainRigidbody.isKinematic;
+            }
             // The parent body is held kinematic while the limbs simulate. Its previous setting is
             // cached and only restored once the wake-up blend finishes.
             _mainRigidbody.isKinematic = true;
@@ -149,6 +160,10 @@ namespace AnimalsHelperLibrary
             for (int i = 0; i < rigidbodies.Length; i++)
             {
                 rigidbodies[i].isKinematic = false;
+                // Each fall starts from the drag the bodies had at Awake, so the ramp below does
+                // not add up over falls.
+                rigidbodies[i].drag = _initialDrags[i];
+                rigidbodies[i].angularDrag = _initialAngularDrags[i];
             }
 
             Collider[] array = rootColliders;
