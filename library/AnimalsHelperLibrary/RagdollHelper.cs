@@ -1,4 +1,3 @@
-// AnimalsHelperLibrary.RagdollHelper
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -81,7 +80,7 @@ namespace AnimalsHelperLibrary
         {
             // Requires a parent transform. The parent's scale is what later triggers the joint
             // anchors to be restored.
-            _initialScale = base.transform.parent.localScale;
+            _initialScale = transform.parent.localScale;
             _animator = GetComponent<Animator>();
             _rigidbodies = GetComponentsInChildren<Rigidbody>();
             _initialDrags = _rigidbodies.Select(body => body.drag).ToArray();
@@ -89,8 +88,7 @@ namespace AnimalsHelperLibrary
             _mainRigidbody = GetComponentInParent<Rigidbody>();
             _characterJoints = GetComponentsInChildren<Joint>();
             _characterColliders = GetComponentsInChildren<Collider>();
-            Collider[] characterColliders = _characterColliders;
-            foreach (Collider collider in characterColliders)
+            foreach (Collider collider in _characterColliders)
             {
                 // While animated, only the root colliders stay active. Limb colliders are enabled
                 // only during sleep.
@@ -100,8 +98,7 @@ namespace AnimalsHelperLibrary
                 }
             }
 
-            Joint[] characterJoints = _characterJoints;
-            foreach (Joint joint in characterJoints)
+            foreach (Joint joint in _characterJoints)
             {
                 _jointHelpers.Add(new JointHelper(joint, joint.anchor, joint.connectedAnchor));
             }
@@ -109,8 +106,7 @@ namespace AnimalsHelperLibrary
 
         private void Start()
         {
-            Collider[] characterColliders = _characterColliders;
-            foreach (Collider collider in characterColliders)
+            foreach (Collider collider in _characterColliders)
             {
                 _colliderRotations.Add(collider.transform.localRotation);
                 _colliderPositions.Add(collider.transform.localPosition);
@@ -121,7 +117,7 @@ namespace AnimalsHelperLibrary
             }
 
             // Restores anchors if the parent was rescaled between Awake and Start.
-            if (!(base.transform.parent.localScale == _initialScale))
+            if (transform.parent.localScale != _initialScale)
             {
                 HandleJoints();
             }
@@ -131,7 +127,7 @@ namespace AnimalsHelperLibrary
         {
             // _currentScale starts at zero, so the first Update always restores the anchors once.
             // After that, it only does so when the parent scale changes.
-            if (!(base.transform.parent.localScale == _currentScale))
+            if (transform.parent.localScale != _currentScale)
             {
                 HandleJoints();
             }
@@ -141,7 +137,7 @@ namespace AnimalsHelperLibrary
         [Action("Fall asleep", null, null, null, null, null, null, "睡著", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, "잠들기", null, null, null, null, null, null, "Уснуть", null, null, null, null, null, null, null, null, null, null, null)]
         public void Die()
         {
-            this.DieCalled?.Invoke();
+            DieCalled?.Invoke();
             bool wasAwake = _animator.enabled;
             _animator.enabled = false;
             // Records the root body's pose before physics moves it. The wake-up blend returns the
@@ -156,28 +152,25 @@ namespace AnimalsHelperLibrary
             // The parent body is held kinematic while the limbs simulate. Its previous setting is
             // cached and only restored once the wake-up blend finishes.
             _mainRigidbody.isKinematic = true;
-            Rigidbody[] rigidbodies = _rigidbodies;
-            for (int i = 0; i < rigidbodies.Length; i++)
+            for (int i = 0; i < _rigidbodies.Length; i++)
             {
-                rigidbodies[i].isKinematic = false;
+                _rigidbodies[i].isKinematic = false;
                 // Each fall starts from the drag the bodies had at Awake, so the ramp below does
                 // not add up over falls.
-                rigidbodies[i].drag = _initialDrags[i];
-                rigidbodies[i].angularDrag = _initialAngularDrags[i];
+                _rigidbodies[i].drag = _initialDrags[i];
+                _rigidbodies[i].angularDrag = _initialAngularDrags[i];
             }
 
-            Collider[] array = rootColliders;
-            foreach (Collider collider in array)
+            foreach (Collider collider in rootColliders)
             {
                 collider.enabled = false;
             }
 
-            array = _characterColliders;
-            foreach (Collider collider2 in array)
+            foreach (Collider collider in _characterColliders)
             {
-                if (!rootColliders.Contains(collider2))
+                if (!rootColliders.Contains(collider))
                 {
-                    collider2.enabled = true;
+                    collider.enabled = true;
                 }
             }
 
@@ -199,10 +192,8 @@ namespace AnimalsHelperLibrary
             float timer = 0f;
             while (timer < 10f)
             {
-                Rigidbody[] rigidbodies = _rigidbodies;
-                for (int i = 0; i < rigidbodies.Length; i++)
+                foreach (Rigidbody rigidbody in _rigidbodies)
                 {
-                    Rigidbody rigidbody = rigidbodies[i];
                     // Drag and angular drag grow by 0.01 per second of elapsed time. Over the
                     // 10-second loop that adds about 0.1 to each body.
                     rigidbody.drag += 0.01f * Time.deltaTime;
@@ -218,19 +209,17 @@ namespace AnimalsHelperLibrary
         [Action("Wake up", null, null, null, null, null, null, "醒來", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, "일어나기", null, null, null, null, null, null, "Проснуться", null, null, null, null, null, null, null, null, null, null, null)]
         public void Resurrect()
         {
-            this.ResurrectCalled?.Invoke();
-            Rigidbody[] rigidbodies = _rigidbodies;
-            foreach (Rigidbody obj in rigidbodies)
+            ResurrectCalled?.Invoke();
+            foreach (Rigidbody rigidbody in _rigidbodies)
             {
                 // Velocities are cleared before the bodies turn kinematic, so no leftover motion
                 // remains when they are simulated again.
-                obj.angularVelocity = Vector3.zero;
-                obj.velocity = Vector3.zero;
-                obj.isKinematic = true;
+                rigidbody.angularVelocity = Vector3.zero;
+                rigidbody.velocity = Vector3.zero;
+                rigidbody.isKinematic = true;
             }
 
-            Collider[] array = _characterColliders;
-            foreach (Collider collider in array)
+            foreach (Collider collider in _characterColliders)
             {
                 if (!rootColliders.Contains(collider))
                 {
@@ -238,10 +227,9 @@ namespace AnimalsHelperLibrary
                 }
             }
 
-            array = rootColliders;
-            foreach (Collider collider2 in array)
+            foreach (Collider collider in rootColliders)
             {
-                collider2.enabled = true;
+                collider.enabled = true;
             }
 
             // Stops the drag ramp if it is still running, so it does not alter bodies that are now
@@ -277,13 +265,13 @@ namespace AnimalsHelperLibrary
             {
                 // Dividing by 1 makes the blend last one second. For example, 0.5 seconds in, each
                 // part sits halfway between its sleeping and original pose.
-                float num = lerpTime / 1f;
-                _rigidbodies[0].transform.localPosition = Vector3.Lerp(rootDeadPos, _diePosition, num);
-                _rigidbodies[0].transform.localRotation = Quaternion.Lerp(rootDeadRot, _dieRotation, num);
+                float progress = lerpTime / 1f;
+                _rigidbodies[0].transform.localPosition = Vector3.Lerp(rootDeadPos, _diePosition, progress);
+                _rigidbodies[0].transform.localRotation = Quaternion.Lerp(rootDeadRot, _dieRotation, progress);
                 for (int j = 0; j < deadColliderRotations.Length; j++)
                 {
-                    _characterColliders[j].transform.localRotation = Quaternion.Lerp(deadColliderRotations[j], _colliderRotations[j], num);
-                    _characterColliders[j].transform.localPosition = Vector3.Lerp(deadColliderPositions[j], _colliderPositions[j], num);
+                    _characterColliders[j].transform.localRotation = Quaternion.Lerp(deadColliderRotations[j], _colliderRotations[j], progress);
+                    _characterColliders[j].transform.localPosition = Vector3.Lerp(deadColliderPositions[j], _colliderPositions[j], progress);
                 }
                 lerpTime += Time.deltaTime;
                 yield return null;
@@ -307,7 +295,7 @@ namespace AnimalsHelperLibrary
 
             // Remembering the scale that was handled stops Update from reapplying the anchors
             // every frame.
-            _currentScale = base.transform.parent.localScale;
+            _currentScale = transform.parent.localScale;
         }
     }
 }
