@@ -95,8 +95,7 @@ namespace Evvavo
     }
 
     /// <summary>
-    /// A logic editor's name: English first, then one for each language in Unity's SystemLanguage order without
-    /// English, so that zh is the 8th argument, ko the 24th and ru the 31st.
+    /// A logic editor's name: English first, then its Chinese, Korean and Russian names.
     /// </summary>
     public abstract class LocalizedNameAttribute : Attribute
     {
@@ -116,7 +115,7 @@ namespace Evvavo
 
     public sealed class VariableAttribute : LocalizedNameAttribute
     {
-        public VariableAttribute(string en = null, string af = null, string ar = null, string eu = null, string be = null, string bg = null, string ca = null, string zh = null, string cs = null, string da = null, string nl = null, string et = null, string fo = null, string fi = null, string fr = null, string de = null, string el = null, string he = null, string hu = null, string @is = null, string id = null, string it = null, string ja = null, string ko = null, string lv = null, string lt = null, string no = null, string pl = null, string pt = null, string ro = null, string ru = null, string sh = null, string sk = null, string sl = null, string es = null, string sv = null, string th = null, string tr = null, string uk = null, string vi = null, string zhHans = null, string zhHant = null)
+        public VariableAttribute(string en = null, string zh = null, string ko = null, string ru = null)
             : base(en, zh, ko, ru)
         {
         }
@@ -124,7 +123,7 @@ namespace Evvavo
 
     public sealed class CheckerAttribute : LocalizedNameAttribute
     {
-        public CheckerAttribute(string en = null, string af = null, string ar = null, string eu = null, string be = null, string bg = null, string ca = null, string zh = null, string cs = null, string da = null, string nl = null, string et = null, string fo = null, string fi = null, string fr = null, string de = null, string el = null, string he = null, string hu = null, string @is = null, string id = null, string it = null, string ja = null, string ko = null, string lv = null, string lt = null, string no = null, string pl = null, string pt = null, string ro = null, string ru = null, string sh = null, string sk = null, string sl = null, string es = null, string sv = null, string th = null, string tr = null, string uk = null, string vi = null, string zhHans = null, string zhHant = null)
+        public CheckerAttribute(string en = null, string zh = null, string ko = null, string ru = null)
             : base(en, zh, ko, ru)
         {
         }
@@ -132,7 +131,7 @@ namespace Evvavo
 
     public sealed class ActionAttribute : LocalizedNameAttribute
     {
-        public ActionAttribute(string en = null, string af = null, string ar = null, string eu = null, string be = null, string bg = null, string ca = null, string zh = null, string cs = null, string da = null, string nl = null, string et = null, string fo = null, string fi = null, string fr = null, string de = null, string el = null, string he = null, string hu = null, string @is = null, string id = null, string it = null, string ja = null, string ko = null, string lv = null, string lt = null, string no = null, string pl = null, string pt = null, string ro = null, string ru = null, string sh = null, string sk = null, string sl = null, string es = null, string sv = null, string th = null, string tr = null, string uk = null, string vi = null, string zhHans = null, string zhHant = null)
+        public ActionAttribute(string en = null, string zh = null, string ko = null, string ru = null)
             : base(en, zh, ko, ru)
         {
         }
@@ -140,7 +139,7 @@ namespace Evvavo
 
     public sealed class LogicEventAttribute : LocalizedNameAttribute
     {
-        public LogicEventAttribute(string en = null, string af = null, string ar = null, string eu = null, string be = null, string bg = null, string ca = null, string zh = null, string cs = null, string da = null, string nl = null, string et = null, string fo = null, string fi = null, string fr = null, string de = null, string el = null, string he = null, string hu = null, string @is = null, string id = null, string it = null, string ja = null, string ko = null, string lv = null, string lt = null, string no = null, string pl = null, string pt = null, string ro = null, string ru = null, string sh = null, string sk = null, string sl = null, string es = null, string sv = null, string th = null, string tr = null, string uk = null, string vi = null, string zhHans = null, string zhHant = null)
+        public LogicEventAttribute(string en = null, string zh = null, string ko = null, string ru = null)
             : base(en, zh, ko, ru)
         {
         }

@@ -134,7 +134,7 @@ namespace AnimalsHelperLibrary
         }
 
         [ActionGroup("Death")]
-        [Action("Fall asleep", null, null, null, null, null, null, "睡著", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, "잠들기", null, null, null, null, null, null, "Уснуть", null, null, null, null, null, null, null, null, null, null, null)]
+        [Action("Fall asleep", ru: "Уснуть", zh: "睡著", ko: "잠들기")]
         public void Die()
         {
             DieCalled?.Invoke();
@@ -206,7 +206,7 @@ namespace AnimalsHelperLibrary
         }
 
         [ActionGroup("Death")]
-        [Action("Wake up", null, null, null, null, null, null, "醒來", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, "일어나기", null, null, null, null, null, null, "Проснуться", null, null, null, null, null, null, null, null, null, null, null)]
+        [Action("Wake up", ru: "Проснуться", zh: "醒來", ko: "일어나기")]
         public void Resurrect()
         {
             ResurrectCalled?.Invoke();

@@ -40,7 +40,7 @@ namespace Evvavo.Types.AdjustableLever_37a2c350ded348e59fede0fc5b2eca93
         }
 
 
-        [Variable("Lever color", null, null, null, null, null, null, "控制桿顏色", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, "레버 색상", null, null, null, null, null, null, "Цвет рычага", null, null, null, null, null, null, null, null, null, null, null)]
+        [Variable("Lever color", ru: "Цвет рычага", zh: "控制桿顏色", ko: "레버 색상")]
         [SourceTypeContainer(typeof(UnityEngine. Color))]
         public dynamic Color
         {
@@ -68,7 +68,7 @@ namespace Evvavo.Types.AdjustableLever_37a2c350ded348e59fede0fc5b2eca93
         }
 
 
-        [Variable("Lever position in percentage", null, null, null, null, null, null, "槓桿位置百分比", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, "레버 위치(백분율)", null, null, null, null, null, null, "Положение рычага в процентах", null, null, null, null, null, null, null, null, null, null, null)]
+        [Variable("Lever position in percentage", ru: "Положение рычага в процентах", zh: "槓桿位置百分比", ko: "레버 위치(백분율)")]
         [SourceTypeContainer(typeof(int))]
         public dynamic TiltAnglePercentage
         {
@@ -94,7 +94,7 @@ namespace Evvavo.Types.AdjustableLever_37a2c350ded348e59fede0fc5b2eca93
         }
 
 
-        [LogicEvent("Lever was taken in hand", null, null, null, null, null, null, "槓桿被拿在手上", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, "레버가 손에 잡혔습니다", null, null, null, null, null, null, "Рычаг взять в руку", null, null, null, null, null, null, null, null, null, null, null)]
+        [LogicEvent("Lever was taken in hand", ru: "Рычаг взять в руку", zh: "槓桿被拿在手上", ko: "레버가 손에 잡혔습니다")]
         [EventGroup("State")]
         public event AdjustableLever.LeverEventHandler GrabStarted;
         public void GrabStartedInvoke()
@@ -103,7 +103,7 @@ namespace Evvavo.Types.AdjustableLever_37a2c350ded348e59fede0fc5b2eca93
             GrabStarted?.Invoke();
         }
 
-        [LogicEvent("Lever was released from the hand", null, null, null, null, null, null, "控制桿從手上鬆開", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, "레버가 손에서 풀렸습니다", null, null, null, null, null, null, "Рычаг выпущен из руки", null, null, null, null, null, null, null, null, null, null, null)]
+        [LogicEvent("Lever was released from the hand", ru: "Рычаг выпущен из руки", zh: "控制桿從手上鬆開", ko: "레버가 손에서 풀렸습니다")]
         [EventGroup("State")]
         public event AdjustableLever.LeverEventHandler GrabEnded;
         public void GrabEndedInvoke()
