@@ -41,7 +41,7 @@ namespace Evvavo.Types.AdjustableLever_37a2c350ded348e59fede0fc5b2eca93
 
 
         [Variable("Lever color", ru: "Цвет рычага", zh: "控制桿顏色", ko: "레버 색상")]
-        [SourceTypeContainer(typeof(UnityEngine. Color))]
+        [SourceTypeContainer(typeof(UnityEngine.Color))]
         public dynamic Color
         {
             get
@@ -53,7 +53,7 @@ namespace Evvavo.Types.AdjustableLever_37a2c350ded348e59fede0fc5b2eca93
             {
                 // A value that cannot be converted to a Unity Color is only logged; the lever
                 // keeps its current color.
-                if (!Validation.ValidateAndConvert(value, typeof(UnityEngine. Color), out dynamic __converted_value))
+                if (!Validation.ValidateAndConvert(value, typeof(UnityEngine.Color), out dynamic __converted_value))
                 {
                     Debug.LogError(TypeValidationUtils.GetSetterValidateError(this, value, nameof(Color)));
                 }

@@ -34,7 +34,7 @@ namespace Evvavo.Types.Gift_43d3633957c34b5f83d4b8a50533aeab
             EvvavoObjectDescriptor = gameObject.GetComponent<Evvavo.Public.EvvavoObjectDescriptor>();
             // Search includes inactive children; the cast throws if the first EvvavoObject found
             // is not a Gift.
-            Gift_0 = ((global::Evvavo.Types.Gift_43d3633957c34b5f83d4b8a50533aeab.Gift)((UnityEngine.Component)EvvavoObjectDescriptor).GetComponentInChildren<Evvavo.Public.EvvavoObject>(true));
+            Gift_0 = ((global::Evvavo.Types.Gift_43d3633957c34b5f83d4b8a50533aeab.Gift)EvvavoObjectDescriptor.GetComponentInChildren<Evvavo.Public.EvvavoObject>(true));
         }
     }
 }
